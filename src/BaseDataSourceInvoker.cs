@@ -1,3 +1,5 @@
+using System;
+
 namespace Com.Google.Android.Exoplayer2.Upstream {
 	[global::Android.Runtime.RegisterAttribute ("com/google/android/exoplayer2/upstream/BaseDataSource", DoNotGenerateAcw=true)]
 	internal class BaseDataSourceInvoker : BaseDataSource {
@@ -21,7 +23,7 @@ namespace Com.Google.Android.Exoplayer2.Upstream {
 		}
 
 		[global::Android.Runtime.Register ("close", "()V", "GetCloseHandler")]
-		public override void Close ()
+		public override unsafe void Close ()
 		{
 			_members.InstanceMethods.InvokeAbstractVoidMethod ("close.()V", this, null);
 		}
