@@ -4,9 +4,7 @@ using Com.Google.Android.Exoplayer2.Upstream;
 using Com.Google.Android.Exoplayer2.Upstream.Cache;
 using Java.Interop;
 
-/// <summary>
-/// The host's part: the Java objects that an app gets from the library, created here through JNI.
-/// </summary>
+/// <summary>The host's part: the Java objects that an app gets from the library, made through JNI.</summary>
 public static class Host {
 
 	public static BaseDataSource CreateFileDataSource ()
@@ -16,7 +14,7 @@ public static class Host {
 		return Java.Lang.Object.GetObject<BaseDataSource> (handle, JniHandleOwnership.TransferLocalRef);
 	}
 
-	/// <summary>Metadata holding the content length (unless -1) and the redirected URI (unless null).</summary>
+	/// <summary>Holds the content length unless -1, the redirected URI unless null.</summary>
 	public static IContentMetadata CreateMetadata (long contentLength, string? redirectedUri)
 	{
 		const string signature = "(JLjava/lang/String;)V";

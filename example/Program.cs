@@ -1,5 +1,4 @@
-// The library's example: what HttpUtil makes of two header values; with FILE, the file read through a
-// Java data source, with its transfer events, its cache key and content metadata.
+// The library's example: HttpUtil on two header values; with FILE, the file read through a Java data source.
 using System;
 using System.IO;
 using Com.Google.Android.Exoplayer2.Upstream;
