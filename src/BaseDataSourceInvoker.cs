@@ -48,7 +48,7 @@ namespace Com.Google.Android.Exoplayer2.Upstream {
 			try {
 				var __args = stackalloc global::Java.Interop.JniArgumentValue [1];
 				// A null DataSpec is passed to Java as a null reference.
-				__args [0] = new global::Java.Interop.JniArgumentValue ((dataSpec == null) ? IntPtr.Zero : ((global::Java.Lang.Object) dataSpec).Handle);
+				__args [0] = new global::Java.Interop.JniArgumentValue ((dataSpec == null) ? IntPtr.Zero : dataSpec.Handle);
 				// Calls the Java subclass's open through JNI; the long is whatever that
 				// implementation returns.
 				return _members.InstanceMethods.InvokeAbstractInt64Method (__id, this, __args);

@@ -17,7 +17,7 @@ namespace Com.Google.Android.Exoplayer2.Upstream {
 				global::Android.Runtime.JNIEnv.StartCreateInstance ("com/google/android/exoplayer2/upstream/DataSpec", "(Landroid/net/Uri;)V"),
 				JniHandleOwnership.TransferLocalRef)
 		{
-			global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/net/Uri;)V", new JniArgumentValue ((uri == null) ? IntPtr.Zero : ((global::Java.Lang.Object) uri).Handle));
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Landroid/net/Uri;)V", new JniArgumentValue ((uri == null) ? IntPtr.Zero : uri.Handle));
 			global::System.GC.KeepAlive (uri);
 		}
 	}

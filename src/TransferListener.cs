@@ -153,7 +153,7 @@ namespace Com.Google.Android.Exoplayer2.Upstream
 		{
 			// Completes the Java-side construction begun by StartCreateInstance with the same
 			// "()V" signature; the managed instance has a handle only after this call.
-			global::Android.Runtime.JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "()V");
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 			this.sender = sender;
 		}
 

@@ -18,15 +18,15 @@ namespace Com.Google.Android.Exoplayer2.Upstream.Cache {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.google.android.exoplayer2.upstream.cache']/class[@name='ContentMetadata']/field[@name='KEY_CONTENT_LENGTH']"
 		[global::Android.Runtime.Register ("KEY_CONTENT_LENGTH")]
 		[System.Obsolete ("Use 'Com.Google.Android.Exoplayer2.Upstream.Cache.IContentMetadata.KeyContentLength'. This class will be removed in a future release.")]
-		public const string KeyContentLength = (string) "exo_len";
+		public const string KeyContentLength = "exo_len";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.google.android.exoplayer2.upstream.cache']/class[@name='ContentMetadata']/field[@name='KEY_CUSTOM_PREFIX']"
 		[global::Android.Runtime.Register ("KEY_CUSTOM_PREFIX")]
 		[System.Obsolete ("Use 'Com.Google.Android.Exoplayer2.Upstream.Cache.IContentMetadata.KeyCustomPrefix'. This class will be removed in a future release.")]
-		public const string KeyCustomPrefix = (string) "custom_";
+		public const string KeyCustomPrefix = "custom_";
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.google.android.exoplayer2.upstream.cache']/class[@name='ContentMetadata']/field[@name='KEY_REDIRECTED_URI']"
 		[global::Android.Runtime.Register ("KEY_REDIRECTED_URI")]
 		[System.Obsolete ("Use 'Com.Google.Android.Exoplayer2.Upstream.Cache.IContentMetadata.KeyRedirectedUri'. This class will be removed in a future release.")]
-		public const string KeyRedirectedUri = (string) "exo_redir";
+		public const string KeyRedirectedUri = "exo_redir";
 		/// <summary>
 		/// The internal constructor keeps other assemblies from creating or subclassing this class,
 		/// so only its constants and static methods are in use.
@@ -45,8 +45,7 @@ namespace Com.Google.Android.Exoplayer2.Upstream.Cache {
 				__args [0] = new JniArgumentValue ((contentMetadata == null) ? IntPtr.Zero : ((global::Java.Lang.Object) contentMetadata).Handle);
 				// The key is the method name plus its JNI signature, with J marking a long return,
 				// and it must match the Java method exactly.
-				var __rm = _members.StaticMethods.InvokeInt64Method ("getContentLength.(Lcom/google/android/exoplayer2/upstream/cache/ContentMetadata;)J", __args);
-				return __rm;
+				return _members.StaticMethods.InvokeInt64Method ("getContentLength.(Lcom/google/android/exoplayer2/upstream/cache/ContentMetadata;)J", __args);
 			} finally {
 				// Keeps the managed wrapper alive until the Java call has returned, so its handle
 				// cannot be collected and freed while Java is still using it.

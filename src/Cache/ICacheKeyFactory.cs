@@ -24,7 +24,7 @@ namespace Com.Google.Android.Exoplayer2.Upstream.Cache {
 			const string __id = "buildCacheKey.(Lcom/google/android/exoplayer2/upstream/DataSpec;)Ljava/lang/String;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((dataSpec == null) ? IntPtr.Zero : ((global::Java.Lang.Object) dataSpec).Handle);
+				__args [0] = new JniArgumentValue ((dataSpec == null) ? IntPtr.Zero : dataSpec.Handle);
 				var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
