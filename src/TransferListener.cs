@@ -129,8 +129,8 @@ namespace Com.Google.Android.Exoplayer2.Upstream
 	}
 
 	/// <summary>
-	/// The Java class name here must match the one used in StartCreateInstance and
-	/// FinishCreateInstance, or the peer cannot be created.
+	/// The Java class name here must match the one used in StartCreateInstance, or the
+	/// peer cannot be created.
 	/// </summary>
 	[global::Android.Runtime.Register ("mono/com/google/android/exoplayer2/upstream/TransferListenerImplementor")]
 	internal sealed class ITransferListenerImplementor : global::Java.Lang.Object, global::Com.Google.Android.Exoplayer2.Upstream.ITransferListener
@@ -152,7 +152,7 @@ namespace Com.Google.Android.Exoplayer2.Upstream
 				JniHandleOwnership.TransferLocalRef)
 		{
 			// Completes the Java-side construction begun by StartCreateInstance with the same
-			// "()V" signature; the managed instance has a handle only after this call.
+			// "()V" signature; the Java constructor runs only in this call.
 			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "()V");
 			this.sender = sender;
 		}
