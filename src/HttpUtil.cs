@@ -1,6 +1,4 @@
 using Android.Runtime;
-using Com.Google.Android.Exoplayer2.Upstream;
-using Java.Interop;
 using System;
 
 namespace Com.Google.Android.Exoplayer2.Upstream
@@ -12,7 +10,7 @@ namespace Com.Google.Android.Exoplayer2.Upstream
     [global::Android.Runtime.Register("com/google/android/exoplayer2/upstream/HttpUtil", DoNotGenerateAcw = true)]
     public sealed class HttpUtil : global::Java.Lang.Object
     {
-        internal static new IntPtr class_ref
+        internal static IntPtr class_ref
         {
             get
             {
