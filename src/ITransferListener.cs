@@ -1,4 +1,3 @@
-using System;
 using Android.Runtime;
 
 namespace Com.Google.Android.Exoplayer2.Upstream {
